@@ -1,0 +1,43 @@
+using System;
+using UnityEngine;
+
+[System.Serializable]
+public class death : MonoBehaviour {
+	public GameObject damageParticle;
+	public float timer;
+	
+	public death() {
+		timer = 2f;
+	}
+	#region Statements
+	public virtual void  Update () {
+		if ((timer > 0)) {
+			timer -= Time.deltaTime;
+		}
+	}
+	
+	public virtual void  OnTriggerEnter (Collider other) {
+		if ((timer < 0)) {
+			// Whirlpools and mobs take three health per contact and leave timer alone, so the next
+			// contact hurts again. hurtPlayer is set to this object's name before health drops.
+			if ((other.tag == "Whirlpool Damage") || (other.tag == "tasuketeMob") || (other.tag == "alienMob")) {
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).hurtPlayer = gameObject.name;
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
+				Instantiate(damageParticle, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), gameObject.transform.rotation);
+			}
+			if ((other.tag == "Enemy")) {
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).hurtPlayer = gameObject.name;
+				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
+				Instantiate(damageParticle, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), gameObject.transform.rotation);
+				timer = 3f;
+			}
+		}
+	}
+	#endregion
+	#region Boo Main
+	public virtual void  Main () {
+	}
+	#endregion
+}
