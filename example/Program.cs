@@ -61,7 +61,7 @@ public static class Program
 	{
 		for (int i = 0; i < 600 && !Host.quit; i++) {
 			Host.Frame ();
-			if (i >= 5 && Followers.Select (GameObject.Find).Where (g => g != null).All (g => g.GetComponent<aimAtWaypoint> ().distance <= 0.2f)) break;
+			if (i >= 15 && Followers.Select (GameObject.Find).Where (g => g != null).All (g => g.GetComponent<aimAtWaypoint> ().distance <= 0.2f)) break;
 		}
 	}
 
