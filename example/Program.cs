@@ -56,12 +56,17 @@ public static class Program
 
 	static readonly string [] Followers = { "movementPeter", "movementMilton" };
 
-	/// <summary>Runs frames until every follower stands on its waypoint, 600 at the most.</summary>
+	/// <summary>Runs frames until every follower stands on its waypoint, 600 at the most; says when a level loads.</summary>
 	static void Settle ()
 	{
-		for (int i = 0; i < 600 && !Host.quit; i++) {
+		for (int i = 0, since = 0; i < 600 && !Host.quit; i++, since++) {
+			GameObject camera = GameObject.Find ("Main Camera");
 			Host.Frame ();
-			if (i >= 15 && Followers.Select (GameObject.Find).Where (g => g != null).All (g => g.GetComponent<aimAtWaypoint> ().distance <= 0.2f)) break;
+			if (GameObject.Find ("Main Camera") != camera) {
+				Console.WriteLine ("loaded " + Application.loadedLevelName);
+				since = 0;
+			}
+			if (since >= 15 && Followers.Select (GameObject.Find).Where (g => g != null).All (g => g.GetComponent<aimAtWaypoint> ().distance <= 0.2f)) break;
 		}
 	}
 
