@@ -62,6 +62,20 @@ public abstract class SceneTest : IDisposable
 		Host.Frame ();
 	}
 
+	/// <summary>A click on the screen point where the camera sees the object.</summary>
+	protected static void ClickOn (string name)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint (At (name));
+		Host.Click (p.x, p.y);
+		Host.Frame ();
+	}
+
+	protected static void TouchOn (string name, TouchPhase phase)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint (At (name));
+		Touch (phase, p.x, p.y);
+	}
+
 	protected static void Cell (string name, float x, float z)
 	{
 		Assert.Equal (x, At (name).x);
