@@ -8,7 +8,7 @@ public class testMCP : MonoBehaviour
 	{
 
 		// The lookup runs every frame and logs the current player each time.
-		GameObject mcpVar = GameObject.Find ("masterControlProgram");
+		GameObject mcpVar = GameObject.Find ("mcpPrefab");
 		print (((mcp)mcpVar.GetComponent (typeof(mcp))).currentPlayer);
 	
 	}
