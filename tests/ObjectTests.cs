@@ -382,18 +382,16 @@ public class ObjectTests : SceneTest
 	{
 		var log = new StringWriter ();
 		Host.Log = log;
-		Load ("level", () => {
-			Scenes.MainCamera ();
-			Make ("masterControlProgram", null, 0, 0, typeof (mcp), typeof (testMCP));
+		Level (() => {
+			Make ("debug", null, 0, 0, typeof (testMCP));
 			GameObject cannon = Make ("cannon", null, 0, 0);
 			Child ("def_cannonProjectile", Child ("grp_joints", cannon, 0, 0), 3, 4);
 			Make ("marker", null, 0, 0, typeof (testGetJoint)).GetComponent<testGetJoint> ().a = cannon;
 			Make ("target", null, 0, -2, typeof (SphereCollider), typeof (testRaycast)).GetComponent<testRaycast> ().particle = Host.Prefab ("hitMark");
 		});
-		Host.Frame ();
 		Assert.StartsWith ("waypointPeter", log.ToString ());
 		Assert.Equal (new Vector3 (3, 0, 4).ToString (), At ("marker").ToString ());
-		Touch (TouchPhase.Began, 10, 10);
+		Touch (TouchPhase.Began, 10, 700);
 		Assert.Null (Find ("hitMark(Clone)"));
 		TouchOn ("target", TouchPhase.Began);
 		Assert.Equal (At ("target").ToString (), At ("hitMark(Clone)").ToString ());
