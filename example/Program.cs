@@ -46,7 +46,7 @@ public static class Program
 		case "click/2": Host.Click (n [0], n [1]); break;
 		case "frames/1": Host.Frames ((int)n [0] - 1); break;
 		default:
-			if (n.Length > 0 || w [0].Length > 2 || !Enum.TryParse (w [0], out button)) return false;
+			if (n.Length > 0 || w [0].Length > 2 || !char.IsLetter (w [0] [0]) || !Enum.TryParse (w [0], out button)) return false;
 			Host.Release (button);
 			break;
 		}

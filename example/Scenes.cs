@@ -43,6 +43,10 @@ public static class Scenes
 		m.miltonIconActive = Tex ("miltonIcon");
 		m.tuckerIconActive = Tex ("tuckerIcon");
 		m.tuckerIconInactive = m.miltonIconInactive = m.peterIconInactive = Tex ("iconInactive");
+		m.pauseMenuBackground = Tex ("pauseMenu");
+		m.backButton = Tex ("resume");
+		m.restartButton = Tex ("restart");
+		m.menuButton = Tex ("menu");
 		return m;
 	}
 

@@ -66,7 +66,6 @@ namespace UnityEngine
 			inScene = !Host.makingPrefab;
 			Host.objects.Add (this);
 		}
-		public GameObject () : this ("New Game Object") { }
 
 		public Transform transform { get { return (Transform)components [0]; } }
 		public GameObject gameObject { get { return this; } }
