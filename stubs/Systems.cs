@@ -27,7 +27,7 @@ namespace UnityEngine
 		public Vector2 position;
 	}
 
-	public enum KeyCode { None, Escape, F, G, H, I, LeftArrow, RightArrow, UpArrow, DownArrow }
+	public enum KeyCode { None, Escape, F, G, H, I }
 
 	public static class Input
 	{
