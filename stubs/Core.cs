@@ -56,7 +56,7 @@ namespace UnityEngine
 	public class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component> ();
-		internal bool inScene, activeSelf = true;
+		internal bool inScene;
 		public string tag = "Untagged";
 
 		public GameObject (string name)
@@ -71,9 +71,7 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
-		internal bool live { get { return inScene && !destroyed && activeInHierarchy; } }
-		public bool activeInHierarchy { get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public void SetActive (bool value) { activeSelf = value; }
+		internal bool live { get { return inScene && !destroyed; } }
 
 		public Component GetComponent (Type type) { return components.FirstOrDefault (c => type.IsInstanceOfType (c)); }
 		public T GetComponent<T> () where T : Component { return (T)GetComponent (typeof (T)); }
@@ -107,7 +105,7 @@ namespace UnityEngine
 
 		internal static GameObject CloneTree (GameObject src, Transform parent, Dictionary<object, object> map)
 		{
-			var go = new GameObject (src.name) { tag = src.tag, activeSelf = src.activeSelf };
+			var go = new GameObject (src.name) { tag = src.tag };
 			map [src] = go;
 			map [src.transform] = go.transform;
 			go.transform.parent = parent;

@@ -156,8 +156,7 @@ namespace UnityEngine
 		}
 		internal override Component Copy ()
 		{
-			var a = new Animation { clip = clip, lengths = lengths };
-			return a;
+			return new Animation { clip = clip, lengths = lengths };
 		}
 	}
 
