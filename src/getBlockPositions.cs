@@ -56,7 +56,6 @@ public class getBlockPositions : MonoBehaviour {
 					// Dead zone: one axis must pass 0.15 and the other stay below it. For example,
 					// x 0.8 with z 0.1 moves right.
 					if ((Mathf.Abs(x) > 0.15f) && (Mathf.Abs(z) < 0.15f)) {
-						((mcp)mcpObject.GetComponent(typeof(mcp))).totalMoves++;
 						if ((x < 0)) {
 							this.checkCollision(-1f, 0);
 						}
@@ -66,7 +65,6 @@ public class getBlockPositions : MonoBehaviour {
 					}
 				}
 				else if ((Mathf.Abs(x) < 0.15f) && (Mathf.Abs(z) > 0.15f)) {
-					((mcp)mcpObject.GetComponent(typeof(mcp))).totalMoves++;
 					if ((z < 0)) {
 						this.checkCollision(0, -1f);
 					}
@@ -147,6 +145,9 @@ public class getBlockPositions : MonoBehaviour {
 						}
 					}
 				}
+				if ((Vector3.Distance(transform.position, target.transform.position) >= dist)) {
+					((mcp)mcpObject.GetComponent(typeof(mcp))).totalMoves++;
+				}
 			}
 		}
 		return 0;
@@ -170,7 +171,6 @@ public class getBlockPositions : MonoBehaviour {
 	public virtual void  touchMove (float x, float y) {
 		// Equal magnitudes on both axes move nowhere.
 		if ((Mathf.Abs(x) > Mathf.Abs(y))) {
-			((mcp)GameObject.Find("/mcpPrefab").GetComponent(typeof(mcp))).totalMoves++;
 			if ((x < 0)) {
 				this.checkCollision(1, 0);
 			}
@@ -181,7 +181,6 @@ public class getBlockPositions : MonoBehaviour {
 			}
 		}
 		if ((Mathf.Abs(y) > Mathf.Abs(x))) {
-			((mcp)GameObject.Find("/mcpPrefab").GetComponent(typeof(mcp))).totalMoves++;
 			if ((y < 0)) {
 				this.checkCollision(0, 1);
 			}

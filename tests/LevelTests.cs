@@ -224,7 +224,8 @@ public class LevelTests : SceneTest
 	public void Job9_key_and_goal_finish_the_level_and_store_its_results ()
 	{
 		Level ();
-		Press ("Vertical", 1);
+		// The stick held on past the slide's end still counts one move.
+		for (int i = 0; i < 120; i++) { Host.Axis ("Vertical", 1); Host.Frame (); }
 		Press ("Horizontal", 1, 150);
 		Assert.Equal ("levelComplete", Application.loadedLevelName);
 		Assert.Equal (3, PlayerPrefs.GetInt ("levelB2"));
