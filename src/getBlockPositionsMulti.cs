@@ -101,6 +101,8 @@ public class getBlockPositionsMulti : MonoBehaviour {
 			bool check = false;
 			// Each pass tests the next cell. A block stops the slide only when its x and z exactly
 			// equal the next cell's, so blocks must sit on the same grid values as this object.
+			// count caps the slide at 51 steps, as in getBlockPositions.
+			int count = 50;
 			while (!check){
 				bx = transform.position[0] + x;
 				bz = transform.position[2] + z;
@@ -112,6 +114,7 @@ public class getBlockPositionsMulti : MonoBehaviour {
 						}
 					}
 				}
+				if (count-- < 0) check = true;
 				if (!check) transform.Translate (x, 0, z);
 			}
 	}

@@ -92,6 +92,9 @@ public class LevelTests : SceneTest
 		Cell ("mover", 0, 2);
 		Press ("Horizontal", 1, 0);
 		Cell ("mover", 0, 2);
+		Find ("target").transform.position = At ("mover");
+		Press ("Horizontal", 1, 0);
+		Cell ("mover", 51, 2);
 		Get<getBlockPositionsMulti> ("mover").rotatePointer ("left");
 		Assert.Equal (270, Mathf.Round (Find ("pointer").transform.eulerAngles.y));
 	}
