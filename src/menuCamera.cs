@@ -199,14 +199,16 @@ transform.position = other.transform.position;
 }
 
 /// <summary>
-/// Uses the same counter as the countdown in Update and leaves it at zero or below.
+/// Runs as a coroutine, one step a frame. Uses the same counter as the countdown in Update and
+/// leaves it at zero or below.
 /// </summary>
-public virtual void goToLevel(string level)
+public virtual IEnumerator goToLevel(string level)
 {
 while(counter > 0) 
 {
 print(counter);
 counter = (float) (counter - Time.deltaTime);
+yield return null;
 }
 print("loading level");
 Application.LoadLevel(level);

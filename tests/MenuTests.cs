@@ -251,7 +251,10 @@ public class MenuTests : SceneTest
 		Assert.Equal (3, ((Texture2D)Find ("newsPlane").renderer.sharedMaterial.mainTexture).width);
 		Assert.Equal ("old", Find ("steakPlane").renderer.sharedMaterial.mainTexture.name);
 		Assert.NotEmpty (Cam.wwwSteak.error);
-		Cam.goToLevel ("levelE1");
+		var go = Cam.goToLevel ("levelE1");
+		for (int i = 0; i < 100; i++) { go.MoveNext (); Host.Frame (); }
+		Assert.True (Cam.counter > 0);
+		while (go.MoveNext ()) Host.Frame ();
 		Assert.True (Cam.counter <= 0);
 		Assert.Equal ("startMenu4", Application.loadedLevelName);
 		Host.Frame ();
