@@ -30,14 +30,13 @@ public static class Scenes
 		return cam.GetComponent<Camera> ();
 	}
 
-	/// <summary>"mcpPrefab" with mcp and fps, its goals not yet won, as a scene sets them.</summary>
+	/// <summary>"mcpPrefab" with mcp and fps.</summary>
 	public static mcp Mcp (int bonesGoal, int perfectGoal, string nextLevel)
 	{
 		mcp m = Make ("mcpPrefab", null, 0, 0, typeof (mcp), typeof (fps)).GetComponent<mcp> ();
 		m.bonesGoal = bonesGoal;
 		m.perfectGoal = perfectGoal;
 		m.nextLevel = nextLevel;
-		m.winBones = m.winPerfect = false;
 		m.heartIcon = Tex ("heart");
 		m.peterIconActive = Tex ("peterIcon");
 		m.miltonIconActive = Tex ("miltonIcon");

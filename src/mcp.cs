@@ -804,12 +804,16 @@ public class mcp : MonoBehaviour
             if (winValue == 2 || winValue == 3)
                 winBones = true;
         }
+        else
+            winBones = false;
         if (totalMoves <= perfectGoal)
         {
             winPerfect = true;
             if (winValue > 2)
                 winPerfect = true;
         }
+        else
+            winPerfect = false;
     }
 
     public void resetStuff()
