@@ -12,6 +12,7 @@ public class mcp : MonoBehaviour
     public int winValue;
     public bool paused = false;
     public bool finished = false;
+    public bool resultsSaved = false;
     public bool firePaused = false;
     public bool sound = true;
     public bool move = true;
@@ -675,7 +676,7 @@ public class mcp : MonoBehaviour
                 }
 
             }
-            else if (!paused && finished == boolTrue)
+            else if (!paused && finished == boolTrue && !resultsSaved)
             {
                 checkScores();
                 
@@ -720,6 +721,8 @@ public class mcp : MonoBehaviour
 
                 // Every result key above must be written before this load. Once the scene changes,
                 // they are the only record of this run.
+                // OnGUI runs several passes before the load, and only the first saves.
+                resultsSaved = true;
                 Application.LoadLevel("levelComplete");
             }
             else if (firePaused == boolTrue && !finished)

@@ -213,6 +213,14 @@ public class LevelTests : SceneTest
 		Assert.Equal (270, Mathf.Round (Find ("projectile(Clone)").transform.eulerAngles.y));
 	}
 
+	/// <summary>OnGUI runs more than once a frame in the engine: a second pass after mcp's own.</summary>
+	class GUIPass : MonoBehaviour
+	{
+		public void OnGUI () { M.OnGUI (); }
+	}
+
+	static void SecondGUIPass () { Make ("guiPass", null, 0, 0, typeof (GUIPass)); }
+
 	[Fact]
 	public void Job8_a_bone_is_taken_once_with_its_particle ()
 	{
@@ -226,7 +234,7 @@ public class LevelTests : SceneTest
 	[Fact]
 	public void Job9_key_and_goal_finish_the_level_and_store_its_results ()
 	{
-		Level ();
+		Level (SecondGUIPass);
 		// The stick held on past the slide's end still counts one move.
 		for (int i = 0; i < 120; i++) { Host.Axis ("Vertical", 1); Host.Frame (); }
 		Press ("Horizontal", 1, 150);
