@@ -12,8 +12,8 @@ public class changeLevelRaycast : MonoBehaviour
 			{
 				RaycastHit hit = new RaycastHit();
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
-				// Any collider hit loads the level; the hit object is not checked.
-				if (Physics.Raycast(ray, out hit))
+				// Only a touch on this object loads the level.
+				if (Physics.Raycast(ray, out hit) && hit.transform == transform)
 				{
 					Clicked();
 				}

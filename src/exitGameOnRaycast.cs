@@ -10,9 +10,9 @@ public class exitGameOnRaycast : MonoBehaviour {
 		for( int i = 0; i < Input.touchCount; i += 1 ) {
 			if ((Input.GetTouch(i).phase == TouchPhase.Began)) {
 				Ray ray = Camera.main.ScreenPointToRay(Input.GetTouch(i).position);
-				// Any new touch whose ray hits any collider quits, not only touches on this
-				// object. OnMouseUp covers clicks on it.
-				if ((Physics.Raycast(ray))) {
+				RaycastHit hit;
+				// Only a new touch on this object quits. OnMouseUp covers clicks on it.
+				if ((Physics.Raycast(ray, out hit)) && (hit.transform == transform)) {
 					Application.Quit();
 				}
 			}

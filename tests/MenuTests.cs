@@ -212,6 +212,7 @@ public class MenuTests : SceneTest
 			Scenes.MainCamera ();
 			Make ("back", null, 0, 0, typeof (escapeToLevel)).GetComponent<escapeToLevel> ().backLevel = "rootMenu";
 			Make ("play", null, 0, -2, typeof (SphereCollider), typeof (changeLevelRaycast)).GetComponent<changeLevelRaycast> ().level = "levelA1";
+			Make ("logo", null, 3, -2, typeof (SphereCollider));
 		};
 		Load ("title", scene);
 		Host.Key (KeyCode.Escape);
@@ -219,14 +220,16 @@ public class MenuTests : SceneTest
 		Assert.Equal ("rootMenu", Application.loadedLevelName);
 		Load ("title", scene);
 		Touch (TouchPhase.Began, 10, 10);
+		TouchOn ("logo", TouchPhase.Began);
 		Assert.Equal ("title", Application.loadedLevelName);
 		TouchOn ("play", TouchPhase.Began);
 		Assert.Equal ("levelA1", Application.loadedLevelName);
 		Load ("title", scene);
 		ClickOn ("play");
 		Assert.Equal ("levelA1", Application.loadedLevelName);
-		Load ("quit", () => { Scenes.MainCamera (); Make ("exitSign", null, 0, -2, typeof (SphereCollider), typeof (exitGameOnRaycast)); });
+		Load ("quit", () => { scene (); Make ("exitSign", null, 0, 2, typeof (SphereCollider), typeof (exitGameOnRaycast)); });
 		Touch (TouchPhase.Began, 10, 10);
+		TouchOn ("logo", TouchPhase.Began);
 		Assert.False (Host.quit);
 		TouchOn ("exitSign", TouchPhase.Began);
 		Assert.True (Host.quit);
