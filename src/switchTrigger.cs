@@ -7,6 +7,7 @@ public class switchTrigger : MonoBehaviour
 	public AudioClip openSound;
 
 	public bool on = false;
+	public int count = 0;
 
 	// Use this for initialization
 	public virtual void Start ()
@@ -23,6 +24,7 @@ public class switchTrigger : MonoBehaviour
 	public virtual void OnTriggerEnter (Collider other)
 	{
 		if ((other.tag == "Player") || (other.tag == "Boulder")) {
+			count++;
 			// The flag stops the open animation and sound from repeating while something is
 			// already on the switch.
 			if (on == false) {
@@ -40,10 +42,10 @@ public class switchTrigger : MonoBehaviour
 	public virtual void OnTriggerExit (Collider other)
 	{
 		bool a = true;
-		// The first Player or Boulder to leave closes the gate, even if another one is still on
-		// the switch.
+		// The last Player or Boulder to leave closes the gate.
 		if ((other.tag == "Player") || (other.tag == "Boulder")) {
-			if (on == a) {
+			count--;
+			if ((on == a) && (count == 0)) {
 				gate.animation.CrossFadeQueued ("close", 0.3f, QueueMode.CompleteOthers);
 				gate.transform.parent.gameObject.transform.gameObject.tag = "Block";
 				on = false;

@@ -114,7 +114,11 @@ public class ObjectTests : SceneTest
 		Release (OuyaButton.U);
 		Press ("Vertical", -1);
 		Assert.Equal ("Block", Find ("gateBlock").tag);
-		Assert.Equal (new [] { "open", "close" }, Played ("gate"));
+		Make ("boulder", "Boulder", -3, 3, typeof (SphereCollider));
+		Press ("Vertical", 1);
+		Press ("Vertical", -1);
+		Assert.Equal ("EditorOnly", Find ("gateBlock").tag);
+		Assert.Equal (new [] { "open", "close", "open" }, Played ("gate"));
 	}
 
 	[Fact]
