@@ -79,15 +79,15 @@ public class teleporterSphere : MonoBehaviour
 	public virtual void OnTriggerExit (Collider other)
 	{
 		bool a = true;
-		if (other.tag == "Player") {
+		if ((other.tag == "Player") || (other.tag == "BoulderParent")) {
 			
-			// After a teleport the first Player exit only sets teleported, and the second sets go
-			// back to true. Nothing here clears teleported, so after the first round one exit is
-			// enough. Boulder exits never re-arm the pair.
+			// After a teleport the first Player or boulder exit only sets teleported, and the
+			// second sets go back to true and clears teleported for the next round.
 			if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).go == false) {
 				
 				if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported == a) {
 					((teleporterMain)master.GetComponent (typeof(teleporterMain))).go = true;
+					((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported = false;
 				} else {
 					((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported = true;
 				}
@@ -105,15 +105,14 @@ public class teleporterSphere : MonoBehaviour
 
 		float playerRot = playerCollide.transform.eulerAngles.y;
 
-		// Only these four rounded angles are handled. A yaw of 359.6 rounds to 360, so no check
-		// runs for it.
+		// Only these four rounded angles are handled. A yaw of 359.6 rounds to 360, which counts as 0.
 		if (Mathf.Round (playerRot) == 90) {
 
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("player", "waypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (1, 0);
 		} else if (Mathf.Round (playerRot) == 270) {
 
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("player", "waypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (-1, 0);
-		} else if (Mathf.Round (playerRot) == 0) {
+		} else if ((Mathf.Round (playerRot) == 0) || (Mathf.Round (playerRot) == 360)) {
 
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("player", "waypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (0, 1);
 		} else if (Mathf.Round (playerRot) == 180) {
@@ -137,7 +136,7 @@ public class teleporterSphere : MonoBehaviour
 		} else if (Mathf.Round (playerRot) == 270) {
 
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("boulder", "boulderWaypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (-1, 0);
-		} else if (Mathf.Round (playerRot) == 0) {
+		} else if ((Mathf.Round (playerRot) == 0) || (Mathf.Round (playerRot) == 360)) {
 	
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("boulder", "boulderWaypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (0, 1);
 		} else if (Mathf.Round (playerRot) == 180) {

@@ -97,6 +97,23 @@ public class ObjectTests : SceneTest
 		Assert.True (Vector3.Distance (At ("playerPeter"), At ("waypointPeter")) < 0.2f);
 		Assert.Equal (1, M.totalMoves);
 		Assert.True (master.go);
+		// A boulder facing a hair under 360 goes on forward, and its own exits re-arm the pair.
+		GameObject boulder = Make ("boulder1", "BoulderParent", -1, -3, typeof (SphereCollider));
+		boulder.transform.eulerAngles = new Vector3 (0, 359.6f, 0);
+		Make ("boulderMovement1", null, 5, 5);
+		Make ("boulderWaypoint1", null, 5, 5, typeof (getBlockPositions));
+		Host.Frame ();
+		Cell ("boulderWaypoint1", 1, 3);
+		boulder.transform.position = At ("sphereB");
+		Host.Frame ();
+		boulder.transform.position = new Vector3 (20, 0, 20);
+		Host.Frame ();
+		Assert.True (master.go);
+		// Each teleport needs two exits again: the pair stays off while Peter stands in the receiver.
+		Make ("Block", "Block", -2, -3);
+		Press ("Horizontal", -1, 150);
+		Cell ("waypointPeter", -1, -3);
+		Assert.False (master.go);
 	}
 
 	[Fact]
