@@ -628,6 +628,7 @@ public class mcp : MonoBehaviour
                         {
                             AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);
                             firePaused = true;
+                            fireTimer = 10;
                         }
                     }
                 }
@@ -736,6 +737,8 @@ public class mcp : MonoBehaviour
 
                 // fireTimer starts at 10, so the L3 release that opened aiming cannot also close
                 // it. On cancel the timer is reset to 10 for the next time aiming opens.
+                // Opening aiming sets it to 10 too, and it counts real time, since deltaTime is 0
+                // while timeScale is 0.
                 if (pressed_LeftStick && fireLastPressed == false && fireTimer < 0)
                 {
                     AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);
@@ -743,11 +746,12 @@ public class mcp : MonoBehaviour
                     Time.timeScale = 1;
                     fireLastPressed = true;
                     fireTimer = 10;
+                    pressed_LeftStick = false;
                 }
                 else
                 {
                     fireLastPressed = false;
-                    fireTimer -= Time.deltaTime;
+                    fireTimer -= Time.unscaledDeltaTime;
                 }
 
                 // The direction icons form a cross around the fire icon, one offset step apart. Up
@@ -774,6 +778,8 @@ public class mcp : MonoBehaviour
                     GameObject.Find("waypointTucker").GetComponent<getBlockPositions>().turn(180);
                     fireProjectile();
                     firePaused = false;
+                    // Later OnGUI passes this frame must not read this release again.
+                    pressed_O = false;
                 }
 
                 GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX * 2, Screen.height - screenPos1[1] - tuckerIconOffsetY, 96, 96), left);
@@ -784,6 +790,7 @@ public class mcp : MonoBehaviour
                     GameObject.Find("waypointTucker").GetComponent<getBlockPositions>().turn(-90);
                     fireProjectile();
                     firePaused = false;
+                    pressed_U = false;
                 }
 
                 GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX * 0, Screen.height - screenPos1[1] - tuckerIconOffsetY, 96, 96), right);

@@ -43,7 +43,7 @@ namespace UnityEngine
 			Input.axes.Clear (); Input.touchList.Clear (); Input.key = KeyCode.None;
 			PlayerPrefs.DeleteAll ();
 			Application.loadedLevelName = "";
-			Time.time = Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			Screen.width = 1280; Screen.height = 720;
 			Random.seed = 0;
 			OuyaInput.Reset ();
@@ -83,6 +83,7 @@ namespace UnityEngine
 
 		public static void Frame (float step = 0.02f)
 		{
+			Time.unscaledDeltaTime = step;
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.frameCount++;

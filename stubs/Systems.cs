@@ -14,6 +14,8 @@ namespace UnityEngine
 	{
 		/// <summary>The frame's step times timeScale.</summary>
 		public static float deltaTime;
+		/// <summary>The frame's step, whatever timeScale is.</summary>
+		public static float unscaledDeltaTime;
 		public static float time;
 		public static float timeScale = 1;
 		public static int frameCount;

@@ -201,6 +201,7 @@ public class LevelTests : SceneTest
 			Scenes.Character ("Tucker", 0, 0, Scenes.Particle ());
 			M.fireEnabled = true;
 			M.projectile = Host.Prefab ("projectile");
+			SecondGUIPass ();
 		});
 		Release (OuyaButton.Y);
 		Release (OuyaButton.L3, 2);
@@ -211,6 +212,17 @@ public class LevelTests : SceneTest
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (270, Mathf.Round (Find ("playerTucker").transform.eulerAngles.y));
 		Assert.Equal (270, Mathf.Round (Find ("projectile(Clone)").transform.eulerAngles.y));
+		Assert.Equal ("waypointTucker", M.currentPlayer);
+		// L3 cancels aiming once it has been open ten seconds, though time stands still.
+		Release (OuyaButton.L3);
+		Host.Frames (11, 1);
+		Release (OuyaButton.Y);
+		Release (OuyaButton.L3);
+		Assert.True (M.firePaused);
+		Host.Frames (11, 1);
+		Release (OuyaButton.L3);
+		Assert.False (M.firePaused);
+		Assert.Equal (1, Time.timeScale);
 	}
 
 	/// <summary>OnGUI runs more than once a frame in the engine: a second pass after mcp's own.</summary>
