@@ -59,7 +59,7 @@ public class dynamite : MonoBehaviour {
 					// that trigger, compared with ==. At any other position the dynamite is spent
 					// with no kill.
 					if ((target.name == "snakeTrigger1a")) {
-						if ((GameObject.Find("snakeBossPrefab1").transform.position.x == 0)) {
+						if ((GameObject.Find("snakeBossPrefab1")) && (GameObject.Find("snakeBossPrefab1").transform.position.x == 0)) {
 							// Two blasts stacked above the boss, at bigExplosionOffset and at
 							// twice that: 3 and 6 units up with the default.
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab1").transform.position.x, GameObject.Find("snakeBossPrefab1").transform.position.y + bigExplosionOffset, GameObject.Find("snakeBossPrefab1").transform.position.z), transform.rotation);
@@ -68,21 +68,21 @@ public class dynamite : MonoBehaviour {
 						}
 					}
 					else if ((target.name == "snakeTrigger1b")) {
-						if ((GameObject.Find("snakeBossPrefab1").transform.position.x == 4.75f)) {
+						if ((GameObject.Find("snakeBossPrefab1")) && (GameObject.Find("snakeBossPrefab1").transform.position.x == 4.75f)) {
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab1").transform.position.x, GameObject.Find("snakeBossPrefab1").transform.position.y + bigExplosionOffset, GameObject.Find("snakeBossPrefab1").transform.position.z), transform.rotation);
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab1").transform.position.x, GameObject.Find("snakeBossPrefab1").transform.position.y + bigExplosionOffset + bigExplosionOffset, GameObject.Find("snakeBossPrefab1").transform.position.z), transform.rotation);
 							Destroy(GameObject.Find("snakeBossPrefab1"));
 						}
 					}
 					else if ((target.name == "snakeTrigger2a")) {
-						if ((GameObject.Find("snakeBossPrefab2").transform.position.x == -4.7f)) {
+						if ((GameObject.Find("snakeBossPrefab2")) && (GameObject.Find("snakeBossPrefab2").transform.position.x == -4.7f)) {
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab2").transform.position.x, GameObject.Find("snakeBossPrefab2").transform.position.y + bigExplosionOffset, GameObject.Find("snakeBossPrefab2").transform.position.z), transform.rotation);
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab2").transform.position.x, GameObject.Find("snakeBossPrefab2").transform.position.y + bigExplosionOffset + bigExplosionOffset, GameObject.Find("snakeBossPrefab2").transform.position.z), transform.rotation);
 							Destroy(GameObject.Find("snakeBossPrefab2"));
 						}
 					}
 					else if ((target.name == "snakeTrigger2b")) {
-						if ((GameObject.Find("snakeBossPrefab2").transform.position.x == -8f)) {
+						if ((GameObject.Find("snakeBossPrefab2")) && (GameObject.Find("snakeBossPrefab2").transform.position.x == -8f)) {
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab2").transform.position.x, GameObject.Find("snakeBossPrefab2").transform.position.y + bigExplosionOffset, GameObject.Find("snakeBossPrefab2").transform.position.z), transform.rotation);
 							Instantiate(explosionParticle, new Vector3(GameObject.Find("snakeBossPrefab2").transform.position.x, GameObject.Find("snakeBossPrefab2").transform.position.y + bigExplosionOffset + bigExplosionOffset, GameObject.Find("snakeBossPrefab2").transform.position.z), transform.rotation);
 							Destroy(GameObject.Find("snakeBossPrefab2"));
