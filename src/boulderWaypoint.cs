@@ -18,7 +18,8 @@ public class boulderWaypoint : MonoBehaviour
 			
 	}
 	/// <summary>
-	/// A sphere pushes only when the player faces into it; yaw is rounded, so 89.6 counts as 90.
+	/// A sphere pushes only when the player faces into it; yaw is rounded, so 89.6 counts as 90
+	/// and 359.6 as 0.
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
@@ -42,7 +43,7 @@ public class boulderWaypoint : MonoBehaviour
 			}
 			if (name == "backSphere")
 			{
-				if (Mathf.Round(other.transform.eulerAngles.y) == 0)
+				if ((Mathf.Round(other.transform.eulerAngles.y) == 0) || (Mathf.Round(other.transform.eulerAngles.y) == 360))
 				{
 					checkCollision(0, 1);
 					Instantiate(dust, transform.position, transform.rotation);
@@ -59,8 +60,8 @@ public class boulderWaypoint : MonoBehaviour
 		}
 	}
 	/// <summary>
-	/// Slides the waypoint one step of (x, z) at a time until the next cell holds a block. A block
-	/// must lie somewhere along that line, because the loop ends only when one is found.
+	/// Slides the waypoint one step of (x, z) at a time until the next cell holds a block, or for
+	/// 51 steps at most.
 	/// </summary>
 	public virtual void checkCollision(float x, float z)
 	{
@@ -72,6 +73,7 @@ public class boulderWaypoint : MonoBehaviour
 		object next = null;
 		object next0 = null;
 		bool foundBlock = false;
+		int count = 50;
 		while (!foundBlock)
 		{
 			// Indices 0 and 2 are x and z; a block stops the slide only when both equal the next
@@ -92,6 +94,8 @@ public class boulderWaypoint : MonoBehaviour
 					}
 				}
 			}
+			if (count-- < 0)
+				foundBlock = true;
 			if (!(foundBlock))
 				waypoint.transform.Translate(x, 0, z);
 		}

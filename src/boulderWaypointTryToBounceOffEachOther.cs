@@ -75,7 +75,7 @@ public class boulderWaypointTryToBounceOffEachOther : MonoBehaviour
 			}
 			if (name == "backSphere")
 			{
-				if (Mathf.Round(other.transform.eulerAngles.y) == 0 || dir == "vertical")
+				if (Mathf.Round(other.transform.eulerAngles.y) == 0 || Mathf.Round(other.transform.eulerAngles.y) == 360 || dir == "vertical")
 				{
 					checkCollision(0, 1);
 					Instantiate(dust, transform.position, transform.rotation);
@@ -100,6 +100,7 @@ public class boulderWaypointTryToBounceOffEachOther : MonoBehaviour
 		object next = null;
 		object next0 = null;
 		bool foundBlock = false;
+		int count = 50;
 		while (!foundBlock)
 		{
 			next = waypoint.transform.position[0] + x;
@@ -119,6 +120,8 @@ public class boulderWaypointTryToBounceOffEachOther : MonoBehaviour
 					}
 				}
 			}
+			if (count-- < 0)
+				foundBlock = true;
 			if (!(foundBlock))
 				waypoint.transform.Translate(x, 0, z);
 		}

@@ -168,6 +168,16 @@ public class ObjectTests : SceneTest
 		Host.Frame ();
 		Cell ("presentWaypoint", 2, -6);
 		Assert.NotNull (Find ("presentDust(Clone)"));
+		// With no block ahead a push stops after 51 steps.
+		foreach (GameObject b in GameObject.FindGameObjectsWithTag ("Block").Where (b => (b.transform.position.x == -4 && b.transform.position.z == 0) || b.transform.position.z == -6))
+			Object.Destroy (b);
+		Press ("Horizontal", -1, 150);
+		Cell ("boulderWaypoint1", -54, 0);
+		Find ("gift").transform.position = new Vector3 (-3, 0, -8);
+		Host.Frame ();
+		Find ("gift").transform.position = new Vector3 (-1, 0, -6);
+		Host.Frame ();
+		Cell ("presentWaypoint", 53, -6);
 	}
 
 	[Fact]
