@@ -564,6 +564,8 @@ public class mcp : MonoBehaviour
                     hideUI = false;
                 }
             }
+            // Later OnGUI passes this frame must not read the O that dismissed a tip as a switch.
+            pressed_O = false;
         }
         else
         {

@@ -118,11 +118,12 @@ public class LevelTests : SceneTest
 	public void Job4_tutorial_tip_freezes_until_A_or_O ()
 	{
 		foreach (OuyaButton b in new [] { OuyaButton.A, OuyaButton.O }) {
-			Level (() => M.tipA1 = Scenes.Tex ("tipA1"), "levelA1");
+			Level (() => { M.tipA1 = Scenes.Tex ("tipA1"); SecondGUIPass (); }, "levelA1");
 			Assert.Equal (0, Time.timeScale);
 			Assert.True (Drew (M.tipA1));
 			Release (b);
 			Assert.Equal (1, Time.timeScale);
+			Assert.Equal ("waypointPeter", M.currentPlayer);
 			Host.Frame ();
 			Assert.False (Drew (M.tipA1));
 		}
