@@ -105,7 +105,7 @@ public class teleporterSphere : MonoBehaviour
 
 		float playerRot = playerCollide.transform.eulerAngles.y;
 
-		// Only these four rounded angles are handled. A yaw of 359.6 rounds to 360, which counts as 0.
+		// Only these four rounded angles are handled; a yaw of 359.6 rounds to 360 and counts as 0.
 		if (Mathf.Round (playerRot) == 90) {
 
 			((getBlockPositions)GameObject.Find (playerCollide.name.Replace ("player", "waypoint")).GetComponent (typeof(getBlockPositions))).checkCollision (1, 0);
