@@ -15,8 +15,7 @@ public class aimAtWaypoint : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool a = true;
-		if (doAim == a)
+		if (doAim)
 		{
 			transform.LookAt(target.transform);
 			distance = Vector3.Distance(transform.position, target.transform.position);

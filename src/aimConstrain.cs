@@ -11,8 +11,7 @@ public class aimConstrain : MonoBehaviour
     public static bool doAim = true;
 	public virtual void Update()
 	{
-	    bool a = true;
-	    if (doAim == a)
+	    if (doAim)
 		{
 		      float distance = Vector3.Distance(transform.position, aim.transform.position);
 			// Within 0.2 units the aim is left unchanged.

@@ -19,8 +19,7 @@ public class boulderPointConstrain : MonoBehaviour
 	public float leeway = 0.3f;
 	public virtual void Update()
 	{
-		bool a = true;
-		if (regularMotion == a)
+		if (regularMotion)
 		{
 			transform.position = target.transform.position;
 		}

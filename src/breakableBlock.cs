@@ -34,11 +34,10 @@ public class breakableBlock : MonoBehaviour
 	}
 	public virtual void Update()
 	{
-		bool a = true;
 		for (int i = 0; i < Input.touchCount; i++)
 		{
 			// ready allows only one crack per touch until some touch ends.
-			if (ready == a)
+			if (ready)
 			{
 				if (Input.GetTouch(i).phase == TouchPhase.Began)
 				{

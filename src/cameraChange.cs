@@ -23,13 +23,12 @@ public class cameraChange : MonoBehaviour
 	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		bool a = true;
 		if (other.tag == "Player")
 		{
 			// target is placed at fixed coordinates, then either faces targetAim or takes the
 			// fixed rotation.
 			target.transform.position = new Vector3(xPos, yPos, zPos);
-			if (aimAtObject == a)
+			if (aimAtObject)
 				target.transform.LookAt(targetAim.transform);
 			else
 				target.transform.eulerAngles = new Vector3(xRot, yRot, zRot);

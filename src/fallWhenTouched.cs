@@ -23,11 +23,10 @@ public class fallWhenTouched : MonoBehaviour {
 	/// units/s) with no end.
 	/// </summary>
 	public virtual void  Update () {
-		bool check = true;
 		if ((fallWait < 0)) {
 			transform.position = transform.position - ((transform.up * fallSpeed) * Time.deltaTime);
 		}
-		if (fall == check) {
+		if (fall) {
 			fallWait -= Time.deltaTime;
 		}
 	}

@@ -321,8 +321,6 @@ public class mcp : MonoBehaviour
 
     public void OnGUI()
     {
-        bool boolTrue = true;
-
         int width = 0;
         int height = 0;
 
@@ -637,7 +635,7 @@ public class mcp : MonoBehaviour
 
                 healthGUI();
             }
-            else if (paused == boolTrue && !finished)
+            else if (paused && !finished)
             {
                 // Update already toggled pause on this same A release. Clearing it here keeps this
                 // pass from toggling it straight back. OnGUI runs several times per frame and sees
@@ -679,7 +677,7 @@ public class mcp : MonoBehaviour
                 }
 
             }
-            else if (!paused && finished == boolTrue && !resultsSaved)
+            else if (!paused && finished && !resultsSaved)
             {
                 checkScores();
                 
@@ -710,9 +708,9 @@ public class mcp : MonoBehaviour
                 int winBone2 = 0;
                 int winPerfect2 = 0;
 
-                if (winBones == boolTrue)
+                if (winBones)
                     winBone2 = 1;
-                if (winPerfect == boolTrue)
+                if (winPerfect)
                     winPerfect2 = 1;
 
                 PlayerPrefs.SetInt("lastBonesWin", winBone2);
@@ -728,7 +726,7 @@ public class mcp : MonoBehaviour
                 resultsSaved = true;
                 Application.LoadLevel("levelComplete");
             }
-            else if (firePaused == boolTrue && !finished)
+            else if (firePaused && !finished)
             {
                 // Aiming freezes the game until a direction is chosen or L3 cancels.
                 Time.timeScale = 0;
@@ -858,13 +856,11 @@ public class mcp : MonoBehaviour
 
     public void pauseGame()
     {
-        bool boolTrue = true;
-
         // The spread restarts at 0 on every toggle, so the buttons slide out again each time the
         // menu opens.
         currMenuSpacing = 0;
 
-        if (paused == boolTrue)
+        if (paused)
         {
             paused = false;
             Time.timeScale = 1;

@@ -128,8 +128,6 @@ rewardMainAnimation.transform.position = new Vector3(-10, (float) 1, (float) -14
 
 public virtual void Update()
 {
-bool previousButtonAPressed = true;
-bool buttonAPressed = OuyaInput.GetButtonUp(OuyaButton.A, player);
 if(levelLoad
 ) 
 {
@@ -144,8 +142,7 @@ else
 counter = (float) (counter - Time.deltaTime);
 }
 }
-// previousButtonAPressed is always true here, so the glide runs only while go is true.
-if(go == previousButtonAPressed) 
+if(go) 
 {
 // Each axis moves on its own at a fixed speed until it is within threshold of the target. With
 // xSpeed 10 at 60 frames per second a step is about 0.17, wider than the default 0.1 band, so

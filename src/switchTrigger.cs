@@ -41,11 +41,10 @@ public class switchTrigger : MonoBehaviour
 
 	public virtual void OnTriggerExit (Collider other)
 	{
-		bool a = true;
 		// The last Player or Boulder to leave closes the gate.
 		if ((other.tag == "Player") || (other.tag == "Boulder")) {
 			count--;
-			if ((on == a) && (count == 0)) {
+			if (on && (count == 0)) {
 				gate.animation.CrossFadeQueued ("close", 0.3f, QueueMode.CompleteOthers);
 				gate.transform.parent.gameObject.transform.gameObject.tag = "Block";
 				on = false;

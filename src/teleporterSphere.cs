@@ -19,11 +19,9 @@ public class teleporterSphere : MonoBehaviour
 	// ===========================TELEPORT===============================
 	public virtual void OnTriggerEnter (Collider other)
 	{
-		bool a = true;
-		
 		// Both spheres read the same master, so after one teleport neither end fires until go is
 		// set again.
-		if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).go == a) {
+		if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).go) {
 			if (other.tag == "Player") {
 
 
@@ -78,14 +76,13 @@ public class teleporterSphere : MonoBehaviour
 
 	public virtual void OnTriggerExit (Collider other)
 	{
-		bool a = true;
 		if ((other.tag == "Player") || (other.tag == "BoulderParent")) {
 			
 			// After a teleport the first Player or boulder exit only sets teleported, and the
 			// second sets go back to true and clears teleported for the next round.
 			if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).go == false) {
 				
-				if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported == a) {
+				if (((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported) {
 					((teleporterMain)master.GetComponent (typeof(teleporterMain))).go = true;
 					((teleporterMain)master.GetComponent (typeof(teleporterMain))).teleported = false;
 				} else {

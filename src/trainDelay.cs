@@ -18,7 +18,6 @@ public class trainDelay : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		bool a = true;
 		if (go == false) {
 			time += Time.deltaTime;
 			// The first play waits delay seconds. Each later one waits newDelay seconds after the
@@ -29,7 +28,7 @@ public class trainDelay : MonoBehaviour
 			}
 		}
 
-		else if (go == a) {
+		else if (go) {
 			if (animation.isPlaying == false) {
 			time = 0f;
 			delay = newDelay;

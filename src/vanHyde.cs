@@ -30,13 +30,12 @@ public class vanHyde : MonoBehaviour
 	public virtual void Update ()
 	{
 
-		bool a = true;
 		time += Time.deltaTime;
 
 		// A shot needs rate seconds to have passed and the previous bullet to be gone. The timer
 		// restarts only when that bullet is destroyed.
 		if (time > rate) {
-			if (readyToShoot == a) {
+			if (readyToShoot) {
 
 				animation.CrossFadeQueued ("fire", 0.3f, QueueMode.PlayNow);
 
