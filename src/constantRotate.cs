@@ -9,7 +9,6 @@ public class constantRotate : MonoBehaviour
 	{
 		// Spins about y at speed degrees per second; the negative sign turns it the opposite way.
 		transform.Rotate(0, (Time.deltaTime * speed) * -1, 0);
-		float sinVal = Mathf.Cos(Time.time);
 	}
 	public virtual void Start()
 	{

@@ -43,13 +43,12 @@ public class levelCompleteControl : MonoBehaviour{
 	void Update () {
 		// Controller state is refreshed each frame before any button is read.
 		OuyaInput.UpdateControllers();
-			bool bttn1 = OuyaInput.GetButtonUp(OuyaButton.BUTTON_O, player);
-			bool bttn2 = OuyaInput.GetButtonUp(OuyaButton.BUTTON_U, player);
-			bool bttn3 = OuyaInput.GetButtonUp(OuyaButton.BUTTON_Y, player);
+			bool ouyaKeyU = OuyaInput.GetButtonUp(OuyaButton.BUTTON_U, player);
+			bool ouyaKeyY = OuyaInput.GetButtonUp(OuyaButton.BUTTON_Y, player);
 			// Presses act on release: A goes to the next level, Y to the menu and U reloads.
 			if(OuyaInput.GetButtonUp(OuyaButton.BUTTON_A, player)) GameObject.Find("uiPlaneNext").GetComponent<buttonScript>().Clicked();
-			if(bttn3) GameObject.Find("uiPlaneMenu").GetComponent<buttonScript>().Clicked();
-			if(bttn2) GameObject.Find("uiPlaneReload").GetComponent<buttonScript>().Clicked();
+			if(ouyaKeyY) GameObject.Find("uiPlaneMenu").GetComponent<buttonScript>().Clicked();
+			if(ouyaKeyU) GameObject.Find("uiPlaneReload").GetComponent<buttonScript>().Clicked();
 		
 	} 
 }
