@@ -51,7 +51,7 @@ if(mainMenu)
 PlayerPrefs.SetInt("totalMenu", PlayerPrefs.GetInt("totalMenu")+1);
 // A missing key reads as an empty string, so a code is made only on the first main-menu start and
 // kept after that.
-if(PlayerPrefs.GetString("steakosaurusCode") as string == System.String.Empty) 
+if(PlayerPrefs.GetString("steakosaurusCode") == System.String.Empty) 
 {
 // Random.Range with ints excludes its upper bound, so the first three digits are 0 to 8 and the
 // last is 5 to 8. One possible code is "1543y205stk", always 11 characters.
@@ -60,13 +60,13 @@ PlayerPrefs.SetString("steakosaurusCode", code);
 }
 // When a group is stored, reopens its level view at wpLevels with object "1" as both the start and
 // the active selection.
-if(PlayerPrefs.GetString("lastGroup") as string != System.String.Empty) 
+if(PlayerPrefs.GetString("lastGroup") != System.String.Empty) 
 {
-setGroup(PlayerPrefs.GetString("lastGroup") as string);
+setGroup(PlayerPrefs.GetString("lastGroup"));
 transform.position = GameObject.Find("wpLevels").transform.position;
-((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection)) as menuSelection).startObject = GameObject.Find("1");
-((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection)) as menuSelection).activeObject = GameObject.Find("1");
-((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection)) as menuSelection).UpdateInfo();
+((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection))).startObject = GameObject.Find("1");
+((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection))).activeObject = GameObject.Find("1");
+((menuSelection)GameObject.Find("selectionSphere").GetComponent(typeof(menuSelection))).UpdateInfo();
 // Cleared after use so the stored group's view is reopened only once, on the next main-menu start.
 PlayerPrefs.SetString("lastGroup", System.String.Empty);
 }
@@ -117,11 +117,11 @@ GameObject rewardMainAnimation = GameObject.Find("rewardMainAnimation");
 // value leaves it at z -14.
 if(PlayerPrefs.GetInt("gotSteakA4", 0) == 1 && PlayerPrefs.GetInt("gotSteakB8", 0) == 1 && PlayerPrefs.GetInt("gotSteakC9", 0) == 1 && PlayerPrefs.GetInt("gotSteakD9", 0) == 1 && PlayerPrefs.GetInt("gotSteakE7", 0) == 1 && PlayerPrefs.GetInt("gotSteakF3", 0) == 1 && PlayerPrefs.GetInt("gotSteakG1", 0) == 1 && PlayerPrefs.GetInt("gotSteakH1", 0) == 1 && PlayerPrefs.GetInt("gotSteakI8", 0) == 1 && PlayerPrefs.GetInt("gotSteakJ6", 0) == 1) 
 {
-rewardMainAnimation.transform.position = new Vector3(-10, (float) 1, (float) -8.6);
+rewardMainAnimation.transform.position = new Vector3(-10, 1, -8.6f);
 }
 else
 {
-rewardMainAnimation.transform.position = new Vector3(-10, (float) 1, (float) -14);
+rewardMainAnimation.transform.position = new Vector3(-10, 1, -14);
 }
 }
 }
@@ -139,7 +139,7 @@ UnityEngine.Application.LoadLevel(levelGo);
 }
 else
 {
-counter = (float) (counter - Time.deltaTime);
+counter = counter - Time.deltaTime;
 }
 }
 if(go) 
@@ -151,14 +151,14 @@ if(!(System.Math.Abs(target.transform.position.x-transform.position.x) <= thresh
 {
 if(!(target.transform.position.x <= transform.position.x)) 
 {
-float x = (float) (transform.position.x+xSpeed*Time.deltaTime);
+float x = transform.position.x+xSpeed*Time.deltaTime;
 Vector3 position = transform.position;
 position.x = x;
 transform.position = position;
 }
 else
 {
-float x = (float) (transform.position.x-xSpeed*Time.deltaTime);
+float x = transform.position.x-xSpeed*Time.deltaTime;
 Vector3 position = transform.position;
 position.x = x;
 transform.position = position;
@@ -168,14 +168,14 @@ if(!(System.Math.Abs(target.transform.position.z-transform.position.z) <= thresh
 {
 if(!(target.transform.position.z <= transform.position.z)) 
 {
-float y = (float) (transform.position.z+zSpeed*Time.deltaTime);
+float y = transform.position.z+zSpeed*Time.deltaTime;
 Vector3 position = transform.position;
 position.z = y;
 transform.position = position;
 }
 else
 {
-float y = (float) (transform.position.z-zSpeed*Time.deltaTime);
+float y = transform.position.z-zSpeed*Time.deltaTime;
 Vector3 position = transform.position;
 position.z = y;
 transform.position = position;
@@ -204,7 +204,7 @@ public virtual IEnumerator goToLevel(string level)
 while(counter > 0) 
 {
 print(counter);
-counter = (float) (counter - Time.deltaTime);
+counter = counter - Time.deltaTime;
 yield return null;
 }
 print("loading level");
@@ -248,31 +248,31 @@ currGroup = lvlGroup;
 // Keys are built by string concatenation, so setGroup("groupA") reads "levelA1" through
 // "levelA10"; the tenth key is "levelA10", not a sum. Stored ratings 0 to 4 pick bones0 to bones4,
 // and any other value leaves that rating object's material as it was.
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) == 0) 
 {
 GameObject.Find("boneRating1").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) == 1) 
 {
 GameObject.Find("boneRating1").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) == 2) 
 {
 GameObject.Find("boneRating1").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) == 3) 
 {
 GameObject.Find("boneRating1").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) == 4) 
 {
 GameObject.Find("boneRating1").renderer.material = bones4;
 }
@@ -282,7 +282,7 @@ GameObject.Find("boneRating1").renderer.material = bones4;
 }
 // Level 1 is shown active unless its stored rating is negative, so a missing key, read as 0, still
 // counts as unlocked.
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) > -1) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) > -1) 
 {
 GameObject.Find("1").renderer.material = levelActive;
 }
@@ -290,31 +290,31 @@ else
 {
 GameObject.Find("1").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) == 0) 
 {
 GameObject.Find("boneRating2").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) == 1) 
 {
 GameObject.Find("boneRating2").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) == 2) 
 {
 GameObject.Find("boneRating2").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) == 3) 
 {
 GameObject.Find("boneRating2").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) == 4) 
 {
 GameObject.Find("boneRating2").renderer.material = bones4;
 }
@@ -324,7 +324,7 @@ GameObject.Find("boneRating2").renderer.material = bones4;
 }
 // From level 2 on, a level is unlocked only when the previous level's rating is above 0, so level
 // 2 here depends on key 1.
-if(PlayerPrefs.GetInt(((lvlGroup+1) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+1, 0) > 0) 
 {
 GameObject.Find("2").renderer.material = levelActive;
 }
@@ -332,31 +332,31 @@ else
 {
 GameObject.Find("2").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) == 0) 
 {
 GameObject.Find("boneRating3").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) == 1) 
 {
 GameObject.Find("boneRating3").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) == 2) 
 {
 GameObject.Find("boneRating3").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) == 3) 
 {
 GameObject.Find("boneRating3").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) == 4) 
 {
 GameObject.Find("boneRating3").renderer.material = bones4;
 }
@@ -364,7 +364,7 @@ GameObject.Find("boneRating3").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+2) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+2, 0) > 0) 
 {
 GameObject.Find("3").renderer.material = levelActive;
 }
@@ -372,31 +372,31 @@ else
 {
 GameObject.Find("3").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) == 0) 
 {
 GameObject.Find("boneRating4").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) == 1) 
 {
 GameObject.Find("boneRating4").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) == 2) 
 {
 GameObject.Find("boneRating4").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) == 3) 
 {
 GameObject.Find("boneRating4").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) == 4) 
 {
 GameObject.Find("boneRating4").renderer.material = bones4;
 }
@@ -404,7 +404,7 @@ GameObject.Find("boneRating4").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+3) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+3, 0) > 0) 
 {
 GameObject.Find("4").renderer.material = levelActive;
 }
@@ -412,31 +412,31 @@ else
 {
 GameObject.Find("4").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) == 0) 
 {
 GameObject.Find("boneRating5").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) == 1) 
 {
 GameObject.Find("boneRating5").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) == 2) 
 {
 GameObject.Find("boneRating5").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) == 3) 
 {
 GameObject.Find("boneRating5").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) == 4) 
 {
 GameObject.Find("boneRating5").renderer.material = bones4;
 }
@@ -444,7 +444,7 @@ GameObject.Find("boneRating5").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+4) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+4, 0) > 0) 
 {
 GameObject.Find("5").renderer.material = levelActive;
 }
@@ -452,31 +452,31 @@ else
 {
 GameObject.Find("5").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) == 0) 
 {
 GameObject.Find("boneRating6").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) == 1) 
 {
 GameObject.Find("boneRating6").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) == 2) 
 {
 GameObject.Find("boneRating6").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) == 3) 
 {
 GameObject.Find("boneRating6").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) == 4) 
 {
 GameObject.Find("boneRating6").renderer.material = bones4;
 }
@@ -484,7 +484,7 @@ GameObject.Find("boneRating6").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+5) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+5, 0) > 0) 
 {
 GameObject.Find("6").renderer.material = levelActive;
 }
@@ -492,31 +492,31 @@ else
 {
 GameObject.Find("6").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) == 0) 
 {
 GameObject.Find("boneRating7").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) == 1) 
 {
 GameObject.Find("boneRating7").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) == 2) 
 {
 GameObject.Find("boneRating7").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) == 3) 
 {
 GameObject.Find("boneRating7").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) == 4) 
 {
 GameObject.Find("boneRating7").renderer.material = bones4;
 }
@@ -524,7 +524,7 @@ GameObject.Find("boneRating7").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+6) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+6, 0) > 0) 
 {
 GameObject.Find("7").renderer.material = levelActive;
 }
@@ -532,31 +532,31 @@ else
 {
 GameObject.Find("7").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) == 0) 
 {
 GameObject.Find("boneRating8").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) == 1) 
 {
 GameObject.Find("boneRating8").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) == 2) 
 {
 GameObject.Find("boneRating8").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) == 3) 
 {
 GameObject.Find("boneRating8").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) == 4) 
 {
 GameObject.Find("boneRating8").renderer.material = bones4;
 }
@@ -564,7 +564,7 @@ GameObject.Find("boneRating8").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+7) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+7, 0) > 0) 
 {
 GameObject.Find("8").renderer.material = levelActive;
 }
@@ -572,31 +572,31 @@ else
 {
 GameObject.Find("8").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) == 0) 
 {
 GameObject.Find("boneRating9").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) == 1) 
 {
 GameObject.Find("boneRating9").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) == 2) 
 {
 GameObject.Find("boneRating9").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) == 3) 
 {
 GameObject.Find("boneRating9").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) == 4) 
 {
 GameObject.Find("boneRating9").renderer.material = bones4;
 }
@@ -604,7 +604,7 @@ GameObject.Find("boneRating9").renderer.material = bones4;
 }
 }
 }
-if(PlayerPrefs.GetInt(((lvlGroup+8) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+8, 0) > 0) 
 {
 GameObject.Find("9").renderer.material = levelActive;
 }
@@ -612,31 +612,31 @@ else
 {
 GameObject.Find("9").renderer.material = levelInactive;
 }
-if(PlayerPrefs.GetInt(((lvlGroup+10) as string), 0) == 0) 
+if(PlayerPrefs.GetInt(lvlGroup+10, 0) == 0) 
 {
 GameObject.Find("boneRating10").renderer.material = bones0;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+10) as string), 0) == 1) 
+if(PlayerPrefs.GetInt(lvlGroup+10, 0) == 1) 
 {
 GameObject.Find("boneRating10").renderer.material = bones1;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+10) as string), 0) == 2) 
+if(PlayerPrefs.GetInt(lvlGroup+10, 0) == 2) 
 {
 GameObject.Find("boneRating10").renderer.material = bones2;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+10) as string), 0) == 3) 
+if(PlayerPrefs.GetInt(lvlGroup+10, 0) == 3) 
 {
 GameObject.Find("boneRating10").renderer.material = bones3;
 }
 else
 {
-if(PlayerPrefs.GetInt(((lvlGroup+10) as string), 0) == 4) 
+if(PlayerPrefs.GetInt(lvlGroup+10, 0) == 4) 
 {
 GameObject.Find("boneRating10").renderer.material = bones4;
 }
@@ -646,7 +646,7 @@ GameObject.Find("boneRating10").renderer.material = bones4;
 }
 // Level 10 follows the same rule from level 9 but uses the boss materials instead of the level
 // ones.
-if(PlayerPrefs.GetInt(((lvlGroup+9) as string), 0) > 0) 
+if(PlayerPrefs.GetInt(lvlGroup+9, 0) > 0) 
 {
 GameObject.Find("10").renderer.material = bossActive;
 }
