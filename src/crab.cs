@@ -19,7 +19,6 @@ public class crab : MonoBehaviour {
 		rotationSpeed = 3f;
 		mode = 1;
 	}
-	#region Statements
 	public virtual void  Start () {
 	}
 	
@@ -55,9 +54,6 @@ public class crab : MonoBehaviour {
 			target = wp1;
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

@@ -9,7 +9,6 @@ public class death : MonoBehaviour {
 	public death() {
 		timer = 2f;
 	}
-	#region Statements
 	public virtual void  Update () {
 		if ((timer > 0)) {
 			timer -= Time.deltaTime;
@@ -35,9 +34,6 @@ public class death : MonoBehaviour {
 			}
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

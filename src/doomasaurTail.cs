@@ -17,7 +17,6 @@ public class doomasaurTail : MonoBehaviour {
 		timer = 2f;
 		storeTime = timer;
 	}
-	#region Statements
 	public virtual void  Start () {
 		
 	}
@@ -56,9 +55,6 @@ public class doomasaurTail : MonoBehaviour {
 			timer = storeTime;
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

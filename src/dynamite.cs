@@ -23,7 +23,6 @@ public class dynamite : MonoBehaviour {
 		explosionTimer = 2.5f;
 		bigExplosionOffset = 3f;
 	}
-	#region Statements
 	public virtual void  OnTriggerEnter (Collider other) {
 		if ((gotten == "false")) {
 			if ((other.tag == "Player")) {
@@ -92,9 +91,6 @@ public class dynamite : MonoBehaviour {
 			}
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

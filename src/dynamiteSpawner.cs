@@ -5,7 +5,6 @@ using UnityEngine;
 public class dynamiteSpawner : MonoBehaviour {
 	public GameObject dynamite;
 	
-	#region Statements
 	public virtual void  Start () {
 		
 	}
@@ -17,9 +16,6 @@ public class dynamiteSpawner : MonoBehaviour {
 			Instantiate(dynamite, transform.position, transform.rotation);
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

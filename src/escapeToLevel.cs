@@ -8,7 +8,6 @@ public class escapeToLevel : MonoBehaviour {
 	public escapeToLevel() {
 		backLevel = String.Empty;
 	}
-	#region Statements
 	public virtual void  Start () {
 		
 	}
@@ -20,9 +19,6 @@ public class escapeToLevel : MonoBehaviour {
 			Application.LoadLevel(backLevel);
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

@@ -5,7 +5,6 @@ using UnityEngine;
 public class exitGameOnRaycast : MonoBehaviour {
 	public exitGameOnRaycast() {
 	}
-	#region Statements
 	public virtual void  Update () {
 		for( int i = 0; i < Input.touchCount; i += 1 ) {
 			if ((Input.GetTouch(i).phase == TouchPhase.Began)) {
@@ -22,9 +21,6 @@ public class exitGameOnRaycast : MonoBehaviour {
 	public virtual void  OnMouseUp () {
 		Application.Quit();
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

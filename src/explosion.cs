@@ -7,16 +7,12 @@ public class explosion : MonoBehaviour {
 	
 	public explosion() {
 	}
-	#region Statements
 	public virtual void  OnTriggerEnter (Collider other) {
 		if ((other.tag == "Player")) {
 			// The particle appears at the player's position and rotation, not this object's.
 			Instantiate(particle, other.transform.position, other.transform.rotation);
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

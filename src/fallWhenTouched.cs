@@ -11,7 +11,6 @@ public class fallWhenTouched : MonoBehaviour {
 		fallWait = 2f;
 		fallSpeed = 20f;
 	}
-	#region Statements
 	public virtual void  OnTriggerEnter (Collider other) {
 		if ((other.tag == "Player")) {
 			fall = true;
@@ -30,9 +29,6 @@ public class fallWhenTouched : MonoBehaviour {
 			fallWait -= Time.deltaTime;
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

@@ -17,7 +17,6 @@ public class fallingIcicle : MonoBehaviour {
 		randZ = 7;
 		go = true;
 	}
-	#region Statements
 	public virtual void  Update () {
 		if (go) {
 			if ((time < 1)) {
@@ -38,9 +37,6 @@ public class fallingIcicle : MonoBehaviour {
 			}
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }

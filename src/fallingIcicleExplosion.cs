@@ -11,7 +11,6 @@ public class fallingIcicleExplosion : MonoBehaviour {
 	public fallingIcicleExplosion() {
 		offset = new Vector3(0, 1, 0);
 	}
-	#region Statements
 	public virtual void  OnTriggerEnter (Collider other) {
 		if ((other.tag == "Plane")) {
 			Instantiate(explosion, transform.position + offset, transform.rotation);
@@ -27,5 +26,4 @@ public class fallingIcicleExplosion : MonoBehaviour {
 	public virtual void  Main () {
 		cam = GameObject.Find("cameraShake");
 	}
-	#endregion
 }

@@ -33,7 +33,6 @@ public class getBlockPositions : MonoBehaviour {
 		slide = true;
 		mode = "play";
 	}
-	#region Statements
 	public virtual void  Start () {
 		// This list is replaced on every checkCollision call.
 		blocks = GameObject.FindGameObjectsWithTag("Block");
@@ -337,9 +336,6 @@ public class getBlockPositions : MonoBehaviour {
 			}
 		}
 	}
-	#endregion
-	#region Boo Main
 	public virtual void  Main () {
 	}
-	#endregion
 }
