@@ -70,24 +70,21 @@ public class boulderWaypoint : MonoBehaviour
 		blocksWP = GameObject.FindGameObjectsWithTag("wpBlock");
 		blocksWater = GameObject.FindGameObjectsWithTag("BlockWater");
 		blocks = (GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), ((GameObject[])Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), blocksReg, blocksWater)), blocksWP);
-		object next = null;
-		object next0 = null;
+		object nextX = null;
+		object nextZ = null;
 		bool foundBlock = false;
 		int count = 50;
 		while (!foundBlock)
 		{
 			// Indices 0 and 2 are x and z; a block stops the slide only when both equal the next
 			// cell's exactly.
-			next = waypoint.transform.position[0] + x;
-			next0 = waypoint.transform.position[2] + z;
-			int i = 0;
-			GameObject[] items = blocks;
-			int length = items.Length;
-			for (; i < length; i++)
+			nextX = waypoint.transform.position[0] + x;
+			nextZ = waypoint.transform.position[2] + z;
+			for (int i = 0; i < blocks.Length; i++)
 			{
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(next, items[i].transform.position[0]))
+				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(nextX, blocks[i].transform.position[0]))
 				{
-					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(next0, items[i].transform.position[2]))
+					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(nextZ, blocks[i].transform.position[2]))
 					{
 						foundBlock = true;
 						return;

@@ -97,22 +97,19 @@ public class boulderWaypointTryToBounceOffEachOther : MonoBehaviour
 		blocksWater = GameObject.FindGameObjectsWithTag("BlockWater");
 		// Unlike boulderWaypoint, wpBlock objects are left out, so they do not stop this slide.
 		blocks = (GameObject[])(Boo.Lang.Runtime.RuntimeServices.AddArrays(typeof(GameObject), blocksReg, blocksWater));
-		object next = null;
-		object next0 = null;
+		object nextX = null;
+		object nextZ = null;
 		bool foundBlock = false;
 		int count = 50;
 		while (!foundBlock)
 		{
-			next = waypoint.transform.position[0] + x;
-			next0 = waypoint.transform.position[2] + z;
-			int i = 0;
-			GameObject[] items = blocks;
-			int length = items.Length;
-			for (; i < length; i++)
+			nextX = waypoint.transform.position[0] + x;
+			nextZ = waypoint.transform.position[2] + z;
+			for (int i = 0; i < blocks.Length; i++)
 			{
-				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(next, items[i].transform.position[0]))
+				if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(nextX, blocks[i].transform.position[0]))
 				{
-					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(next0, items[i].transform.position[2]))
+					if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(nextZ, blocks[i].transform.position[2]))
 					{
 						print("stopping");
 						foundBlock = true;
