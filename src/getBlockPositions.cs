@@ -89,8 +89,7 @@ public class getBlockPositions : MonoBehaviour {
 						}
 						case TouchPhase.Moved:
 						{
-							Touch touch1 = Input.touches[0];
-							Vector2 position = touch1.position;
+							Vector2 position = touch.position;
 							// Start minus current, so a positive dx means the finger moved left.
 							// touchMove flips the sign back.
 							float dx = startPos.x - position.x;

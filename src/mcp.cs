@@ -248,12 +248,12 @@ public class mcp : MonoBehaviour
 
         if (move == true)
         {
-            float rotZ1 = Input.GetAxis("Fire1");
-            float rotZ2 = Input.GetAxis("Fire2");
+            float fire1 = Input.GetAxis("Fire1");
+            float fire2 = Input.GetAxis("Fire2");
             
             playerChangeDown = false;
             
-            if (rotZ1 == 0 && rotZ2 == 0)
+            if (fire1 == 0 && fire2 == 0)
                 playerChangeDown = false;
         }
     }
@@ -692,9 +692,9 @@ public class mcp : MonoBehaviour
                 PlayerPrefs.SetInt(levelName, winValue);
                 // totalBones is a running total across all levels, and this run's bones are added
                 // to it. GetInt returns 0 if the key is missing.
-                int x = PlayerPrefs.GetInt("totalBones");
-                x += boneScore;
-                PlayerPrefs.SetInt("totalBones", x);
+                int totalBones = PlayerPrefs.GetInt("totalBones");
+                totalBones += boneScore;
+                PlayerPrefs.SetInt("totalBones", totalBones);
 
                 // Same derivation as the pause menu's Home button. Both write the same "lastGroup"
                 // value for a given scene.
@@ -703,16 +703,16 @@ public class mcp : MonoBehaviour
                 else
                     PlayerPrefs.SetString("lastGroup", Application.loadedLevelName.Replace("level", "group").Substring(0, Application.loadedLevelName.Length - 1));
 
-                int winBone2 = 0;
-                int winPerfect2 = 0;
+                int bonesWin = 0;
+                int movesWin = 0;
 
                 if (winBones)
-                    winBone2 = 1;
+                    bonesWin = 1;
                 if (winPerfect)
-                    winPerfect2 = 1;
+                    movesWin = 1;
 
-                PlayerPrefs.SetInt("lastBonesWin", winBone2);
-                PlayerPrefs.SetInt("lastMovesWin", winPerfect2);
+                PlayerPrefs.SetInt("lastBonesWin", bonesWin);
+                PlayerPrefs.SetInt("lastMovesWin", movesWin);
                 PlayerPrefs.SetString("lastLevelName", Application.loadedLevelName);
                 PlayerPrefs.SetString("nextLevel", nextLevel);
                 // This is stored as 0 or 1 because PlayerPrefs has no bool type.
@@ -729,9 +729,9 @@ public class mcp : MonoBehaviour
                 // Aiming freezes the game until a direction is chosen or L3 cancels.
                 Time.timeScale = 0;
 
-                Vector3 pos1 = GameObject.Find("playerTucker").transform.position;
-                Vector3 screenPos1 = Camera.main.WorldToScreenPoint(pos1);
-                GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX, Screen.height - screenPos1[1] - tuckerIconOffsetY, 96, 96), fireActive);
+                Vector3 pos = GameObject.Find("playerTucker").transform.position;
+                Vector3 screenPos = Camera.main.WorldToScreenPoint(pos);
+                GUI.Label(new Rect(screenPos[0] - tuckerIconOffsetX, Screen.height - screenPos[1] - tuckerIconOffsetY, 96, 96), fireActive);
 
                 // fireTimer starts at 10, so the L3 release that opened aiming cannot also close
                 // it. On cancel the timer is reset to 10 for the next time aiming opens.
@@ -755,7 +755,7 @@ public class mcp : MonoBehaviour
                 // The direction icons form a cross around the fire icon, one offset step apart. Up
                 // sits one step higher, down one step lower, left one step left, and right one
                 // step right.
-                GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX, Screen.height - screenPos1[1] - tuckerIconOffsetY * 2, 96, 96), up);
+                GUI.Label(new Rect(screenPos[0] - tuckerIconOffsetX, Screen.height - screenPos[1] - tuckerIconOffsetY * 2, 96, 96), up);
                 if (pressed_Y)
                 {
                     AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);
@@ -768,7 +768,7 @@ public class mcp : MonoBehaviour
                     firePaused = false;
                 }
 
-                GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX, Screen.height - screenPos1[1] + tuckerIconOffsetY * 0, 96, 96), down);
+                GUI.Label(new Rect(screenPos[0] - tuckerIconOffsetX, Screen.height - screenPos[1] + tuckerIconOffsetY * 0, 96, 96), down);
                 if (pressed_O)
                 {
                     AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);
@@ -780,7 +780,7 @@ public class mcp : MonoBehaviour
                     pressed_O = false;
                 }
 
-                GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX * 2, Screen.height - screenPos1[1] - tuckerIconOffsetY, 96, 96), left);
+                GUI.Label(new Rect(screenPos[0] - tuckerIconOffsetX * 2, Screen.height - screenPos[1] - tuckerIconOffsetY, 96, 96), left);
                 if (pressed_U)
                 {
                     AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);
@@ -791,7 +791,7 @@ public class mcp : MonoBehaviour
                     pressed_U = false;
                 }
 
-                GUI.Label(new Rect(screenPos1[0] - tuckerIconOffsetX * 0, Screen.height - screenPos1[1] - tuckerIconOffsetY, 96, 96), right);
+                GUI.Label(new Rect(screenPos[0] - tuckerIconOffsetX * 0, Screen.height - screenPos[1] - tuckerIconOffsetY, 96, 96), right);
                 if (pressed_A)
                 {
                     AudioSource.PlayClipAtPoint(buttonSound, Camera.main.transform.position, buttonVol);

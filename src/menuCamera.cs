@@ -168,16 +168,16 @@ if(!(System.Math.Abs(target.transform.position.z-transform.position.z) <= thresh
 {
 if(!(target.transform.position.z <= transform.position.z)) 
 {
-float y = transform.position.z+zSpeed*Time.deltaTime;
+float z = transform.position.z+zSpeed*Time.deltaTime;
 Vector3 position = transform.position;
-position.z = y;
+position.z = z;
 transform.position = position;
 }
 else
 {
-float y = transform.position.z-zSpeed*Time.deltaTime;
+float z = transform.position.z-zSpeed*Time.deltaTime;
 Vector3 position = transform.position;
-position.z = y;
+position.z = z;
 transform.position = position;
 }
 }

@@ -43,11 +43,11 @@ public class vanHyde : MonoBehaviour
 
 				Instantiate (particle, transform.Find ("pelvis/spine1/armBase/rightClavicle/rightShoulder/rightElbow/rightWrist/gun/vanHydeFire").transform.position, transform.rotation);
 				
-				string currChar2 = ((mcp)GameObject.Find ("/mcpPrefab").GetComponent (typeof(mcp))).currentPlayer;
+				string currChar = ((mcp)GameObject.Find ("/mcpPrefab").GetComponent (typeof(mcp))).currentPlayer;
 				
 				// currentPlayer names the waypoint object, so swapping "waypoint" for "player"
 				// finds the model to aim at.
-				aim = GameObject.Find (currChar2.Replace ("waypoint", "player"));
+				aim = GameObject.Find (currChar.Replace ("waypoint", "player"));
 				
 				// The bullet spawns one unit above this object's origin.
 				bullet = (GameObject)Instantiate (bulletPrefab, transform.position + new Vector3 (0, 1, 0), Quaternion.identity);
