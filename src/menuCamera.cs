@@ -128,8 +128,7 @@ rewardMainAnimation.transform.position = new Vector3(-10, 1, -14);
 
 public virtual void Update()
 {
-if(levelLoad
-) 
+if(levelLoad) 
 {
 // The level loads on the first frame after counter falls below zero. With counter 3 at 60 frames
 // per second this takes about 180 frames.

@@ -34,7 +34,7 @@ public class switchTrigger : MonoBehaviour
 				// The gate's parent is retagged so tag checks see it as open.
 				// tasuketeMobCollisions destroys anything tagged Block, and only a closed gate
 				// carries that tag.
-				gate.transform.parent.gameObject.transform.gameObject.tag = "EditorOnly";
+				gate.transform.parent.gameObject.tag = "EditorOnly";
 			}
 		}
 	}
@@ -46,7 +46,7 @@ public class switchTrigger : MonoBehaviour
 			count--;
 			if (on && (count == 0)) {
 				gate.animation.CrossFadeQueued ("close", 0.3f, QueueMode.CompleteOthers);
-				gate.transform.parent.gameObject.transform.gameObject.tag = "Block";
+				gate.transform.parent.gameObject.tag = "Block";
 				on = false;
 			}
 		}
