@@ -23,12 +23,12 @@ public class death : MonoBehaviour {
 				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
 				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
 				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
-				Instantiate(damageParticle, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), gameObject.transform.rotation);
+				Instantiate(damageParticle, gameObject.transform.position, gameObject.transform.rotation);
 			}
 			if ((other.tag == "Enemy")) {
 				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).hurtPlayer = gameObject.name;
 				((mcp)GameObject.Find("mcpPrefab").GetComponent(typeof(mcp))).lowerHealth();
-				Instantiate(damageParticle, new Vector3(gameObject.transform.position.x, gameObject.transform.position.y, gameObject.transform.position.z), gameObject.transform.rotation);
+				Instantiate(damageParticle, gameObject.transform.position, gameObject.transform.rotation);
 				timer = 3f;
 			}
 		}

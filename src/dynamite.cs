@@ -26,7 +26,7 @@ public class dynamite : MonoBehaviour {
 		if ((gotten == "false")) {
 			if ((other.tag == "Player")) {
 				gotten = "true";
-				Instantiate(particle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+				Instantiate(particle, transform.position, transform.rotation);
 				target = other.gameObject;
 			}
 		}
@@ -49,7 +49,7 @@ public class dynamite : MonoBehaviour {
 				// The 2.5 second fuse starts only once the trigger is reached.
 				explosionTimer -= Time.deltaTime;
 				if ((explosionTimer < 0)) {
-					Instantiate(explosionParticle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+					Instantiate(explosionParticle, transform.position, transform.rotation);
 					// Destroy takes effect at the end of the frame, so the boss checks below still
 					// run.
 					Destroy(gameObject);

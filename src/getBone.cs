@@ -11,7 +11,7 @@ public AudioClip pickup;
 		// goes up by one.
 		if (other.tag == "Bone") {
 			Destroy(other.gameObject);
-			Instantiate(particle, new Vector3(other.transform.position.x,other.transform.position.y,other.transform.position.z), other.transform.rotation);
+			Instantiate(particle, other.transform.position, other.transform.rotation);
 			// The leading slash means only a root-level object named mcpPrefab is matched.
 			GameObject.Find("/mcpPrefab").GetComponent<mcp>().boneScore = GameObject.Find("/mcpPrefab").GetComponent<mcp>().boneScore + 1;
 			AudioSource.PlayClipAtPoint(pickup,Camera.main.transform.position,0.75f);

@@ -19,7 +19,7 @@ public class getKey : MonoBehaviour {
 		if (gotten == false && other.tag == "Player"){
 			AudioSource.PlayClipAtPoint(pickup, Camera.main.transform.position,0.5f);
 			gotten = true;
-			Instantiate(particle, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation);
+			Instantiate(particle, transform.position, transform.rotation);
 			target = other.gameObject;
 			// The player's object name is stored here, and goal compares it against the player who
 			// enters.

@@ -875,7 +875,7 @@ public class mcp : MonoBehaviour
         GameObject tucker = GameObject.Find("playerTucker");
         print(tucker);
         // The projectile spawns at Tucker's position with Tucker's current rotation.
-        Instantiate(projectile, new Vector3(tucker.transform.position.x, tucker.transform.position.y, tucker.transform.position.z), tucker.transform.rotation);
+        Instantiate(projectile, tucker.transform.position, tucker.transform.rotation);
     }
     
     /// <summary>
