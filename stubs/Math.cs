@@ -125,7 +125,6 @@ namespace UnityEngine
 	{
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
-		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Clamp01 (float f) { return f < 0 ? 0 : f > 1 ? 1 : f; }
 	}
 

@@ -4,7 +4,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum OuyaButton { O, U, Y, A, L3, BUTTON_O = O, BUTTON_U = U, BUTTON_Y = Y, BUTTON_A = A }
+public enum OuyaButton { O, U, Y, A, L3, BUTTON_U = U, BUTTON_Y = Y, BUTTON_A = A }
 
 public enum OuyaPlayer { player1, P01 = player1 }
 
