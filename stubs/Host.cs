@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's player loop: the host-facing part of the stand-in. It registers
 // scene builders under level names and loads them, gives input for the next frame, runs frames
 // (Main, Start, OnMouseUp, Update, animations, triggers, LateUpdate, OnGUI, then destroys and level
-// loads at the frame's end) and records what was drawn, played, opened and quit.
+// loads at the frame's end) and records what was drawn, opened and quit.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -29,7 +29,6 @@ namespace UnityEngine
 		public static TextWriter Log = Console.Out;
 		/// <summary>What OnGUI drew in the last frame.</summary>
 		public static List<Drawing> drawn = new List<Drawing> ();
-		public static List<AudioClip> sounds = new List<AudioClip> ();
 		public static List<string> urls = new List<string> ();
 		public static List<Exception> errors = new List<Exception> ();
 		public static bool quit;
@@ -38,7 +37,7 @@ namespace UnityEngine
 		public static void Reset ()
 		{
 			objects.Clear (); scenes.Clear (); touching.Clear ();
-			drawn.Clear (); sounds.Clear (); urls.Clear (); errors.Clear ();
+			drawn.Clear (); urls.Clear (); errors.Clear ();
 			pendingLevel = null; quit = false; click = null;
 			Input.axes.Clear (); Input.touchList.Clear (); Input.key = KeyCode.None;
 			PlayerPrefs.DeleteAll ();

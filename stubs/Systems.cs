@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's services (time, input, GUI, rendering, animation, physics,
 // PlayerPrefs, Application, audio, WWW): only the members the game's scripts call, plus what the
-// stand-in's host needs. There is no renderer, sound device or browser: what would be drawn,
-// played or opened is recorded on Host.
+// stand-in's host needs. There is no renderer, sound device or browser: what would be drawn or
+// opened is recorded on Host, the clips an Animation played on it, and sounds go nowhere.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -62,13 +62,11 @@ namespace UnityEngine
 	public class Texture2D : Texture
 	{
 		public int width, height;
-		public byte [] data;
 		public Texture2D (int width, int height) { this.width = width; this.height = height; }
 
-		/// <summary>Keeps the bytes; a PNG's size is read from its header.</summary>
+		/// <summary>A PNG's size is read from its header.</summary>
 		public bool LoadImage (byte [] bytes)
 		{
-			data = bytes;
 			if (bytes.Length < 24 || bytes [1] != 'P' || bytes [2] != 'N' || bytes [3] != 'G') return false;
 			width = (bytes [16] << 24) | (bytes [17] << 16) | (bytes [18] << 8) | bytes [19];
 			height = (bytes [20] << 24) | (bytes [21] << 16) | (bytes [22] << 8) | bytes [23];
@@ -250,7 +248,7 @@ namespace UnityEngine
 
 	public class AudioSource : Behaviour
 	{
-		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) { Host.sounds.Add (clip); }
+		public static void PlayClipAtPoint (AudioClip clip, Vector3 position, float volume) { }
 	}
 
 	/// <summary>Fetches a file path, file:// or http(s) address when made.</summary>
